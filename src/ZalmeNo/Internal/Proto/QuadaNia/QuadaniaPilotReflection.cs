@@ -1,0 +1,173 @@
+#pragma warning disable 1591, 0612, 3021, 8981
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace ZalmeNo.Internal.Proto.QuadaNia {
+
+  /// <summary>Holder for reflection information generated from quadania_pilot.proto</summary>
+  public static partial class QuadaniaPilotReflection {
+
+    #region Descriptor
+    /// <summary>File descriptor for quadania_pilot.proto</summary>
+    public static pbr::FileDescriptor Descriptor {
+      get { return descriptor; }
+    }
+    private static pbr::FileDescriptor descriptor;
+
+    static QuadaniaPilotReflection() {
+      byte[] descriptorData = global::System.Convert.FromBase64String(
+          string.Concat(
+            "ChVjdWJlZ2FtZXNfcGlsb3QucHJvdG8SGWNvbS5TdGVsbGFyQmV0cy5jdWJl",
+            "Z2FtZXMaFmN1YmVnYW1lc19ldmVudHMucHJvdG8aFmN1YmVnYW1lc19jb21t",
+            "b24ucHJvdG8iswEKB1BQYWNrZXQSQgoJZW5jcnlwdGVkGAEgASgOMi8uY29t",
+            "LlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGFja2V0RW5jcnlwdGVkVHlwZRJC",
+            "Cgpjb21wcmVzc2VkGAIgASgOMi4uY29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1l",
+            "cy5QUGFja2V0Q29tcHJlc3NUeXBlEg8KB3ZlcnNpb24YAyABKAUSDwoHcGF5",
+            "bG9hZBgFIAEoDCLWAwoRUFBpbG90R2FtZVJlcXVlc3QSDQoFdG9rZW4YASAB",
+            "KAwSCwoDdHJ4GAIgASgMEjMKBHBpbmcYFCABKAsyJS5jb20uU3RlbGxhckJl",
+            "dHMuY3ViZWdhbWVzLlBQaWxvdFBpbmcSMQoDYmV0GBYgASgLMiQuY29tLlN0",
+            "ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RCZXQSNgoGdW5fYmV0GBcgASgL",
+            "MiYuY29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RVbkJldBIzCgR0",
+            "YWtlGBggASgLMiUuY29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RU",
+            "YWtlEjMKBGluZm8YGSABKAsyJS5jb20uU3RlbGxhckJldHMuY3ViZWdhbWVz",
+            "LlBQaWxvdEluZm8SMQoDYnV5GBsgASgLMiQuY29tLlN0ZWxsYXJCZXRzLmN1",
+            "YmVnYW1lcy5QUGlsb3RCdXkSMwoEa2V5cxgcIAEoCzIlLmNvbS5TdGVsbGFy",
+            "QmV0cy5jdWJlZ2FtZXMuUFBpbG90S2V5cxIzCgRsb2dvGB0gASgLMiUuY29t",
+            "LlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RMb2dvIqcHChJQUGlsb3RH",
+            "YW1lUmVzcG9uc2USCwoDdHJ4GAIgASgMEjcKBnN0YXR1cxgDIAEoDjInLmNv",
+            "bS5TdGVsbGFyQmV0cy5jdWJlZ2FtZXMuUFBpbG90U3RhdHVzEhoKEnN0YXR1",
+            "c19kZXNjcmlwdGlvbhgEIAEoCRIKCgJpZBgFIAEoBBI1CgVzdGF0ZRgGIAEo",
+            "CzImLmNvbS5TdGVsbGFyQmV0cy5jdWJlZ2FtZXMuUFBpbG90U3RhdGUSMgoE",
+            "YmV0cxgIIAMoCzIkLmNvbS5TdGVsbGFyQmV0cy5jdWJlZ2FtZXMuUFBpbG90",
+            "QmV0Eg8KB2hpc3RvcnkYCSADKAMSMgoEYm90cxgKIAMoCzIkLmNvbS5TdGVs",
+            "bGFyQmV0cy5jdWJlZ2FtZXMuUFBpbG90Qm90EgwKBG5hbWUYDCABKAkSOwoI",
+            "amFja3BvdHMYDSABKAsyKS5jb20uU3RlbGxhckJldHMuY3ViZWdhbWVzLlBF",
+            "dmVudEphY2twb3RzEjMKBHBpbmcYFCABKAsyJS5jb20uU3RlbGxhckJldHMu",
+            "Y3ViZWdhbWVzLlBQaWxvdFBpbmcSMQoDYmV0GBYgASgLMiQuY29tLlN0ZWxs",
+            "YXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RCZXQSNgoGdW5fYmV0GBcgASgLMiYu",
+            "Y29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RVbkJldBIzCgR0YWtl",
+            "GBggASgLMiUuY29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RUYWtl",
+            "EjMKBGluZm8YGSABKAsyJS5jb20uU3RlbGxhckJldHMuY3ViZWdhbWVzLlBQ",
+            "aWxvdEluZm8SSgoNcGxheWVyc19jb3VudBgaIAEoCzIzLmNvbS5TdGVsbGFy",
+            "QmV0cy5jdWJlZ2FtZXMuUFBpbG90VXBkYXRlUGxheWVyc0NvdW50EjEKA2J1",
+            "eRgbIAEoCzIkLmNvbS5TdGVsbGFyQmV0cy5jdWJlZ2FtZXMuUFBpbG90QnV5",
+            "EjMKBGtleXMYHCABKAsyJS5jb20uU3RlbGxhckJldHMuY3ViZWdhbWVzLlBQ",
+            "aWxvdEtleXMSMwoEbG9nbxgdIAEoCzIlLmNvbS5TdGVsbGFyQmV0cy5jdWJl",
+            "Z2FtZXMuUFBpbG90TG9nbxI1CgVldmVudBgoIAEoCzImLmNvbS5TdGVsbGFy",
+            "QmV0cy5jdWJlZ2FtZXMuUFBpbG90RXZlbnQinAEKCVBQaWxvdEJvdBIKCgJp",
+            "ZBgBIAEoBBINCgV0b2tlbhgCIAEoDBINCgVwbGFjZRgDIAEoDRIMCgRuYW1l",
+            "GAQgASgJEgsKA2JldBgFIAEoBBILCgN3aW4YBiABKAQSCgoCa2YYByABKAQS",
+            "DQoFcm91bmQYCCABKAQSEgoKY3JlYXRlZF9hdBgJIAEoAxIOCgZ3aW5fYXQY",
+            "CiABKAMiMAoYUFBpbG90VXBkYXRlUGxheWVyc0NvdW50EhQKDHBsYXllcl9j",
+            "b3VudBgBIAEoDSL+AQoLUFBpbG90U3RhdGUSCgoCaWQYASABKAQSPgoKZ2Ft",
+            "ZV9zdGF0ZRgCIAEoDjIqLmNvbS5TdGVsbGFyQmV0cy5jdWJlZ2FtZXMuUEV2",
+            "ZW50R2FtZVN0YXRlEgwKBHRpY2sYAyABKAQSDQoFdmFsdWUYBCABKAQSFQoN",
+            "dGlja19pbnRlcnZhbBgGIAEoBBISCgpzdGFydF90aW1lGAogASgDEhAKCGVu",
+            "ZF90aW1lGAsgASgDEhQKDGN1cnJlbnRfdGltZRgMIAEoAxIMCgRuYW1lGA0g",
+            "ASgJEhEKCXVuaXF1ZV9pZBgOIAEoBBISCgptdWx0X2FjY2VsGA8gASgCIqwB",
+            "CglQUGlsb3RCZXQSDQoFcGxhY2UYASABKA0SCwoDYmV0GAIgASgEEgoKAmlk",
+            "GAMgASgEEgsKA3dpbhgEIAEoBBIKCgJrZhgFIAEoBBI6CgZzdGF0dXMYBiAB",
+            "KA4yKi5jb20uU3RlbGxhckJldHMuY3ViZWdhbWVzLlBQaWxvdEJldFN0YXR1",
+            "cxIQCghjdXJyZW5jeRgHIAEoCRIQCghzdGF0ZV9pZBgIIAEoBCIoCgtQUGls",
+            "b3RVbkJldBINCgVwbGFjZRgBIAEoDRIKCgJpZBgDIAEoBCJ1CgpQUGlsb3RU",
+            "YWtlEg0KBXBsYWNlGAEgASgNEgwKBHRpY2sYAiABKAQSCgoCaWQYAyABKAQS",
+            "DQoFdmFsdWUYBCABKAQSCgoCa2YYBSABKAQSEAoIc3RhdGVfa2YYBiABKAQS",
+            "EQoJYXV0b190YWtlGAcgASgIIhsKCVBQaWxvdEJ1eRIOCgZhbW91bnQYASAB",
+            "KAQinAMKClBQaWxvdEluZm8SDAoEYmV0cxgBIAMoDRIPCgd2ZXJzaW9uGAIg",
+            "ASgEEg4KBm9ubGluZRgDIAEoDRITCgt2YWx1ZUZvcm1hdBgEIAEoCRIzCgRz",
+            "a2luGAUgASgOMiUuY29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RT",
+            "a2luEg8KB21lc3NhZ2UYBiADKAkSEgoKc3RhdGVfbmFtZRgIIAEoCRIQCghs",
+            "b2dvX3VybBgJIAEoCRIQCghsYW5ndWFnZRgKIAEoCRIUCgxkaXNhYmxlX2xv",
+            "Z28YCyABKAgSQAoLY3VzdG9tX3NraW4YDCABKAsyKy5jb20uU3RlbGxhckJl",
+            "dHMuY3ViZWdhbWVzLlBQaWxvdEN1c3RvbVNraW4SEgoKYmFubmVyX3VybBgN",
+            "IAEoCRIQCghyZWZlcnJlchgOIAEoBBIXCg9zaG93X2Rpc2NsYWltZXIYDyAB",
+            "KAgSNQoFZmxhZ3MYECADKAsyJi5jb20uU3RlbGxhckJldHMuY3ViZWdhbWVz",
+            "LlBDbGllbnRGbGFnIlQKEFBQaWxvdEN1c3RvbVNraW4SEgoKYmFja2dyb3Vu",
+            "ZBgBIAEoBRITCgtyb2NrZXRfc2tpbhgCIAEoBRIXCg9yb2NrZXRfZWxlbWVu",
+            "dHMYAyADKAUiMgoKUFBpbG90S2V5cxIRCglzZXJ2ZXJLZXkYASABKAwSEQoJ",
+            "Y2xpZW50S2V5GA4gASgMIiYKClBQaWxvdFBpbmcSDAoEdGltZRgBIAEoBBIK",
+            "CgJpZBgCIAEoBCK5AwoLUFBpbG90RXZlbnQSCgoCaWQYASABKAQSRAoNYmFs",
+            "YW5jZV9ldmVudBgCIAEoCzItLmNvbS5TdGVsbGFyQmV0cy5jdWJlZ2FtZXMu",
+            "UFBpbG90RXZlbnRCYWxhbmNlEkQKDWphY2twb3RfZXZlbnQYAyABKAsyLS5j",
+            "b20uU3RlbGxhckJldHMuY3ViZWdhbWVzLlBQaWxvdEV2ZW50SmFja3BvdBJF",
+            "CgtmaW5hbF9ib251cxgEIAEoCzIwLmNvbS5TdGVsbGFyQmV0cy5jdWJlZ2Ft",
+            "ZXMuUFBpbG90RXZlbnRGaW5hbEJvbnVzEjgKBHRha2UYBSABKAsyKi5jb20u",
+            "U3RlbGxhckJldHMuY3ViZWdhbWVzLlBQaWxvdEV2ZW50VGFrZRI+CgdyZXN0",
+            "YXJ0GAYgASgLMi0uY29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QUGlsb3RF",
+            "dmVudFJlc3RhcnQSUQoRY29tbXVuaXR5X2phY2twb3QYByABKAsyNi5jb20u",
+            "U3RlbGxhckJldHMuY3ViZWdhbWVzLlBQaWxvdEV2ZW50Q29tbXVuaXR5SmFj",
+            "a3BvdCKHAQobUFBpbG90RXZlbnRDb21tdW5pdHlKYWNrcG90EhEKCXRvdGFs",
+            "X3dpbhgBIAEoAxIQCghjdXJyZW5jeRgCIAEoCRJDCghqYWNrcG90cxgDIAMo",
+            "CzIxLmNvbS5TdGVsbGFyQmV0cy5jdWJlZ2FtZXMuUEV2ZW50Q29tbXVuaXR5",
+            "SmFja3BvdCIzChJQUGlsb3RFdmVudEJhbGFuY2USDQoFcGxhY2UYASABKA0S",
+            "DgoGYW1vdW50GAMgASgDIm4KElBQaWxvdEV2ZW50SmFja3BvdBI5CgdqYWNr",
+            "cG90GAEgASgLMiguY29tLlN0ZWxsYXJCZXRzLmN1YmVnYW1lcy5QRXZlbnRK",
+            "YWNrcG90Eg4KBmFtb3VudBgCIAEoAxINCgVwbGFjZRgDIAEoDSI2ChVQUGls",
+            "b3RFdmVudEZpbmFsQm9udXMSDQoFcGxhY2UYASABKA0SDgoGYW1vdW50GAMg",
+            "ASgDIkQKD1BQaWxvdEV2ZW50VGFrZRIxCgNib3QYASABKAsyJC5jb20uU3Rl",
+            "bGxhckJldHMuY3ViZWdhbWVzLlBQaWxvdEJvdCIgChJQUGlsb3RFdmVudFJl",
+            "c3RhcnQSCgoCb2sYASABKAgiJgoKUFBpbG90TG9nbxIKCgJpZBgBIAEoDRIM",
+            "CgRkYXRhGAIgASgMKpIBChRQUGFja2V0RW5jcnlwdGVkVHlwZRIXChNQX1BB",
+            "Q0tFVF9UWVBFX1BMQUlOEAASHwobUF9QQUNLRVRfVFlQRV9FTkNSWVBURURf",
+            "UlNBEAESHwobUF9QQUNLRVRfVFlQRV9FTkNSWVBURURfQUVTEAISHwobUF9Q",
+            "QUNLRVRfVFlQRV9FTkNSWVBURURfREVTEAMqVgoTUFBhY2tldENvbXByZXNz",
+            "VHlwZRIeChpQX1BBQ0tFVF9UWVBFX1VOQ09NUFJFU1NFRBAAEh8KG1BfUEFD",
+            "S0VUX1RZUEVfQ09NUFJFU1NFRF9HWhABKqcCCgxQUGlsb3RTdGF0dXMSHgoa",
+            "UF9QSUxPVF9TVEFUVVNfVU5TUEVDSUZJRUQQABIVChFQX1BJTE9UX1NUQVRV",
+            "U19PSxABEhgKFFBfUElMT1RfU1RBVFVTX0VSUk9SEAISJwojUF9QSUxPVF9T",
+            "VEFUVVNfSU5TVUZGSUNJRU5UX0JBTEFOQ0UQAxIfChtQX1BJTE9UX1NUQVRV",
+            "U19NT1JFX09ORV9CRVQQBBIeChpQX1BJTE9UX1NUQVRVU19XUk9OR19TVEFU",
+            "RRAFEiIKHlBfUElMT1RfU1RBVFVTX1dST05HX0JFVF9TVEFURRAGEh0KGVBf",
+            "UElMT1RfU1RBVFVTX0FVVEhfRVJST1IQMhIZChRQX1BJTE9UX1NUQVRVU19F",
+            "VkVOVBDHASpCCgpQUGlsb3RTa2luEhgKFFBfUElMT1RfU0tJTl9ERUZBVUxU",
+            "EAASGgoWUF9QSUxPVF9TS0lOX1NVQk1BUklORRABKpkCChFQUGlsb3RTa2lu",
+            "RWxlbWVudBIdChlQX1BJTE9UX1NLSU5fRUxFTUVOVF9CT0RZEAASHQoZUF9Q",
+            "SUxPVF9TS0lOX0VMRU1FTlRfTk9TRRABEh4KGlBfUElMT1RfU0tJTl9FTEVN",
+            "RU5UX0RFQ0FMEAISHQoZUF9QSUxPVF9TS0lOX0VMRU1FTlRfRkxBRxADEh0K",
+            "GVBfUElMT1RfU0tJTl9FTEVNRU5UX0xPR08QBBIfChtQX1BJTE9UX1NLSU5f",
+            "RUxFTUVOVF9XSU5ET1cQBRIiCh5QX1BJTE9UX1NLSU5fRUxFTUVOVF9MRUZU",
+            "X1dJTkcQBhIjCh9QX1BJTE9UX1NLSU5fRUxFTUVOVF9SSUdIVF9XSU5HEAcq",
+            "igIKD1BQaWxvdEJldFN0YXR1cxIiCh5QX1BJTE9UX0JFVF9TVEFUVVNfVU5T",
+            "UEVDSUZJRUQQABIdChlQX1BJTE9UX0JFVF9TVEFUVVNfQUNDRVBUEAESHQoZ",
+            "UF9QSUxPVF9CRVRfU1RBVFVTX0NBTkNFTBACEhoKFlBfUElMT1RfQkVUX1NU",
+            "QVRVU19XSU4QAxIbChdQX1BJTE9UX0JFVF9TVEFUVVNfTE9TRRAEEh4KGlBf",
+            "UElMT1RfQkVUX1NUQVRVU19CSUxMSU5HEAUSHQoZUF9QSUxPVF9CRVRfU1RB",
+            "VFVTX1JFSkVDVBAGEh0KGFBfUElMT1RfQkVUX1NUQVRVU19FUlJPUhD0A0JE",
+            "Chljb20uU3RlbGxhckJldHMuY3ViZWdhbWVzUAGqAiRTdGVsbGFyQmV0cy5J",
+            "bnRlcm5hbC5Qcm90by5DdWJlR2FtZXNiBnByb3RvMw=="));
+      descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
+          new pbr::FileDescriptor[] { global::ZalmeNo.Internal.Proto.QuadaNia.QuadaniaEventsReflection.Descriptor, global::ZalmeNo.Internal.Proto.QuadaNia.QuadaniaCommonReflection.Descriptor, },
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPacketEncryptedType), typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPacketCompressType), typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotStatus), typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotSkin), typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotSkinElement), typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotBetStatus), }, null, new pbr::GeneratedClrTypeInfo[] {
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPacket), global::ZalmeNo.Internal.Proto.QuadaNia.PPacket.Parser, new[]{ "Encrypted", "Compressed", "Version", "Payload" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotGameRequest), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotGameRequest.Parser, new[]{ "Token", "Trx", "Ping", "Bet", "UnBet", "Take", "Info", "Buy", "Keys", "Logo" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotGameResponse), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotGameResponse.Parser, new[]{ "Trx", "Status", "StatusDescription", "Id", "State", "Bets", "History", "Bots", "Name", "Jackpots", "Ping", "Bet", "UnBet", "Take", "Info", "PlayersCount", "Buy", "Keys", "Logo", "Event" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotBot), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotBot.Parser, new[]{ "Id", "Token", "Place", "Name", "Bet", "Win", "Kf", "Round", "CreatedAt", "WinAt" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotUpdatePlayersCount), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotUpdatePlayersCount.Parser, new[]{ "PlayerCount" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotState), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotState.Parser, new[]{ "Id", "GameState", "Tick", "Value", "TickInterval", "StartTime", "EndTime", "CurrentTime", "Name", "UniqueId", "MultAccel" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotBet), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotBet.Parser, new[]{ "Place", "Bet", "Id", "Win", "Kf", "Status", "Currency", "StateId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotUnBet), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotUnBet.Parser, new[]{ "Place", "Id" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotTake), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotTake.Parser, new[]{ "Place", "Tick", "Id", "Value", "Kf", "StateKf", "AutoTake" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotBuy), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotBuy.Parser, new[]{ "Amount" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotInfo), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotInfo.Parser, new[]{ "Bets", "Version", "Online", "ValueFormat", "Skin", "Message", "StateName", "LogoUrl", "Language", "DisableLogo", "CustomSkin", "BannerUrl", "Referrer", "ShowDisclaimer", "Flags" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotCustomSkin), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotCustomSkin.Parser, new[]{ "Background", "RocketSkin", "RocketElements" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotKeys), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotKeys.Parser, new[]{ "ServerKey", "ClientKey" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotPing), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotPing.Parser, new[]{ "Time", "Id" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEvent), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEvent.Parser, new[]{ "Id", "BalanceEvent", "JackpotEvent", "FinalBonus", "Take", "Restart", "CommunityJackpot" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventCommunityJackpot), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventCommunityJackpot.Parser, new[]{ "TotalWin", "Currency", "Jackpots" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventBalance), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventBalance.Parser, new[]{ "Place", "Amount" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventJackpot), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventJackpot.Parser, new[]{ "Jackpot", "Amount", "Place" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventFinalBonus), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventFinalBonus.Parser, new[]{ "Place", "Amount" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventTake), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventTake.Parser, new[]{ "Bot" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventRestart), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotEventRestart.Parser, new[]{ "Ok" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::ZalmeNo.Internal.Proto.QuadaNia.PPilotLogo), global::ZalmeNo.Internal.Proto.QuadaNia.PPilotLogo.Parser, new[]{ "Id", "Data" }, null, null, null, null)
+          }));
+    }
+    #endregion
+
+  }
+}
+
+#endregion Designer generated code
