@@ -1,0 +1,9 @@
+namespace SolreTec.Common.Device
+{
+    public enum EButtonMode
+    {
+        None,
+        Down,
+        Up,
+    }
+}

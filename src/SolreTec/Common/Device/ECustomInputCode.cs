@@ -1,0 +1,11 @@
+namespace SolreTec.Common.Device
+{
+    public enum ECustomInputCode
+    {
+        None,
+        FirstButton,
+        SecondButton,
+        ScrollMoveUp,
+        ScrollMoveDown,
+    }
+}

@@ -1,0 +1,8 @@
+namespace SolreTec.Common.Device
+{
+    public enum EDeviceType
+    {
+        Mouse,
+        Joystick,
+    }
+}

@@ -1,0 +1,10 @@
+namespace SolreTec.Common.Device
+{
+    public interface ICustomDevice
+    {
+        long Id { get; }
+        string Name { get; }
+        string Location { get; }
+        EDeviceType DeviceType { get; }
+    }
+}
