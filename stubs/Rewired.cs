@@ -49,8 +49,6 @@ namespace Rewired
         public string hardwareIdentifier { get; set; }
         public Guid hardwareTypeGuid { get; set; }
         public Guid deviceInstanceGuid { get; set; } = Guid.NewGuid();
-
-        public override string ToString() => $"{GetType().Name} {name}";
     }
 
     public class Joystick : Controller
