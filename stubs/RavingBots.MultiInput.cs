@@ -74,12 +74,12 @@ namespace RavingBots.MultiInput
         {
             foreach (var d in Attached)
             {
-                foreach (var code in axes.Where(d.SupportedAxes.Contains))
+                foreach (var a in axes.Select(code => d[code]).Where(a => a != null))
                 {
-                    if (predicate(d, d[code]))
+                    if (predicate(d, a))
                     {
                         device = d;
-                        axis = d[code];
+                        axis = a;
                         return true;
                     }
                 }
