@@ -94,6 +94,7 @@ public class DeviceManagerTests : IDisposable
 
         Frames(1);
         Assert.Equal(new long[] { 1, 3 }, manager.Devices.Select(d => d.Id));
+        Assert.Equal(new[] { EDeviceType.Mouse, EDeviceType.Joystick }, manager.Devices.Select(d => d.DeviceType));
         Click(1, InputCode.MouseButton0);
         Click(3, (InputCode)300020);
         InputState.Press(1, InputCode.MouseScrollMoveDown, true);

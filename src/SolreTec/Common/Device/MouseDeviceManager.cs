@@ -96,6 +96,7 @@ namespace SolreTec.Common.Device
                     Id = d.Id,
                     Location = d.Location,
                     Name = d.Name,
+                    DeviceType = DeviceType(d) == DeviceTypes.Joystick ? EDeviceType.Joystick : EDeviceType.Mouse,
                 }).ToList();
             Refresh(result);
         }
