@@ -191,7 +191,7 @@ namespace SolreTec.Common.Device
             }
             else
             {
-                Debug.Log($"CONNECT: ");
+                Debug.Log("CONNECT: ");
                 Debug.LogWarning($"is new device not joystick: name={obj.name} Id={obj.controllerId} controller={obj.controller}\ndescription={ToStringController(obj.controller)}");
             }
         }
@@ -214,12 +214,11 @@ namespace SolreTec.Common.Device
 
         private string ToStringController(Controller controller)
         {
-            var s = $"name={controller?.name}\n" +
-                    $"id={controller?.id}\n" +
-                    $"hardwareIdentifier={controller?.hardwareIdentifier}\n" +
-                    $"hardwareTypeGuid={controller?.hardwareTypeGuid}\n" +
-                    $"deviceInstanceGuid={controller?.deviceInstanceGuid}\n";
-            return s;
+            return $"name={controller?.name}\n" +
+                   $"id={controller?.id}\n" +
+                   $"hardwareIdentifier={controller?.hardwareIdentifier}\n" +
+                   $"hardwareTypeGuid={controller?.hardwareTypeGuid}\n" +
+                   $"deviceInstanceGuid={controller?.deviceInstanceGuid}\n";
         }
     }
 }
